@@ -107,10 +107,7 @@ public class JobTests
         Stuff.code_restore_done = false;
         Stuff.recheck_locations = false;
 
-        Stuff.loaded_code = "";
-        GameObject button = new GameObject();
-        button.AddComponent<restore_code_splitter>();
-        button.SendMessage("OnClick");
+        Restore(Array.Empty<string>());
 
         Assert.Same(weapons, Stuff.weapon_inventory);
         Assert.False(Stuff.code_restore_done);
