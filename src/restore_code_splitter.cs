@@ -12,9 +12,15 @@ public class restore_code_splitter : MonoBehaviour
 
     void OnClick()
     {
-        // An empty code leaves every inventory and flag untouched. A non-empty one resets the
-        // three inventories even if SplitCode later restores nothing.
+        // An empty code leaves every inventory and flag untouched, and so does a code that is not
+        // version "15", has fewer than 86 fields or a non-numeric number field: it is refused
+        // before the three inventories are reset. Runs of spaces count as one separator, so a
+        // doubled space shifts no field.
         if (Stuff.loaded_code != string.Empty) {
+            code_array = Stuff.loaded_code.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (code_array.Length < 86 || code_array[0] != "15" || Array.Exists(new int[] { 2, 3, 4, 5, 6, 7, 70, 71, 72, 73, 74, 75, 76, 77, 85 }, i => !int.TryParse(code_array[i], out _))) {
+                return;
+            }
             // The weapon inventory keeps two fixed entries ahead of the "blank" marker, so
             // restored weapons are appended from index 2. The 20 slots leave room for all fifteen
             // optional weapons (indices 2 to 16) plus the trailing "blank" at 17.
@@ -26,11 +32,6 @@ public class restore_code_splitter : MonoBehaviour
             Stuff.armor_inventory = array2;
             string[] array3 = new string[] { "blank", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none" };
             Stuff.helmet_inventory = array3;
-            // Splitting on a single space turns doubled spaces into empty fields, which shift
-            // every later index. Fields are read by fixed position up to index 85, so a code with
-            // fewer than 86 fields throws IndexOutOfRangeException partway through, after some
-            // state is already written.
-            code_array = Stuff.loaded_code.Split(new char[] { ' ' });
             SplitCode();
         }
         return;
@@ -42,8 +43,7 @@ public class restore_code_splitter : MonoBehaviour
     /// </summary>
     void SplitCode()
     {
-        // If field 0 is anything other than "15", nothing is restored. The completion flags below
-        // are still set, and the inventories have already been reset by OnClick.
+        // OnClick has already refused any code whose field 0 is not "15".
         if (code_array[0] == "15") {
             // Any value outside "2".."20", including "1", leaves mg_player_array[0] at its current
             // value.
@@ -106,8 +106,8 @@ public class restore_code_splitter : MonoBehaviour
                     Stuff.mg_player_array[0] = 1000000;
                     break;
             }
-            // int.Parse throws FormatException on non-numeric fields. Fields are not assigned in
-            // index order: 2, 4, 6, 3, 5, 7.
+            // OnClick has already refused non-numeric fields. Fields are not assigned in index
+            // order: 2, 4, 6, 3, 5, 7.
             Stuff.mg_player_array[10] = int.Parse(code_array[2]);
             Stuff.mg_bin_array[4] = int.Parse(code_array[4]);
             Stuff.mg_bin_array[5] = int.Parse(code_array[6]);
@@ -734,8 +734,7 @@ public class restore_code_splitter : MonoBehaviour
             Stuff.current_missions_infinite[5] = Mathf.RoundToInt((float)(current_mission_select / 7));
             Stuff.current_missions_infinite[6] = Mathf.RoundToInt((float)(current_mission_select / 7));
         }
-        // These flags are set on every non-empty code, even when field 0 did not match and nothing
-        // was restored.
+        // These flags are set on every code that OnClick accepts.
         Stuff.code_restore_done = true;
         Stuff.recheck_locations = true;
     }

@@ -56,7 +56,8 @@ public class JobTests
         Stuff.recheck_locations = false;
         Stuff.current_missions_infinite[7] = 0;
         string[] code = Code();
-        code[1] = "5";
+        // The doubled space after the level shifts no field.
+        code[1] = "5 ";
         for (int i = 2; i <= 7; i++) {
             code[i] = (i * 10).ToString();
         }
@@ -99,45 +100,32 @@ public class JobTests
         Assert.True(Stuff.recheck_locations);
     }
 
-    [Fact]
-    public void RestoreCode_EmptyCodeChangesNothing()
+    // An empty code, a code of 85 fields, one of another version and one with a letter in a
+    // number field are refused before anything is reset.
+    [Theory]
+    [InlineData(0, 0, "15")]
+    [InlineData(85, 0, "15")]
+    [InlineData(86, 0, "14")]
+    [InlineData(86, 85, "2O")]
+    public void RestoreCode_RefusedCodeChangesNothing(int length, int field, string value)
     {
         string[] weapons = { "1", "blank" };
         Stuff.weapon_inventory = weapons;
-        Stuff.code_restore_done = false;
-        Stuff.recheck_locations = false;
-
-        Restore(Array.Empty<string>());
-
-        Assert.Same(weapons, Stuff.weapon_inventory);
-        Assert.False(Stuff.code_restore_done);
-        Assert.False(Stuff.recheck_locations);
-    }
-
-    [Fact]
-    public void RestoreCode_WrongVersionResetsInventoriesRestoresNothingAndSetsTheFlags()
-    {
-        Stuff.weapon_inventory = new[] { "1", "2", "3", "blank" };
-        Stuff.armor_inventory = new[] { "1", "blank" };
-        Stuff.helmet_inventory = new[] { "1", "blank" };
         Stuff.mg_player_array[0] = 7;
-        Stuff.tech_inv[0] = 7;
         Stuff.code_restore_done = false;
         Stuff.recheck_locations = false;
-        string[] code = Code();
-        code[0] = "14";
-        code[1] = "5";
-        code[70] = "3";
+        string[] code = Code()[..length];
+        if (length > 0) {
+            code[1] = "5";
+            code[field] = value;
+        }
 
         Restore(code);
 
-        Assert.Equal(NewGameWeapons, Stuff.weapon_inventory);
-        Assert.Equal(new[] { "blank", "none" }, Stuff.armor_inventory[..2]);
-        Assert.Equal(new[] { "blank", "none" }, Stuff.helmet_inventory[..2]);
+        Assert.Same(weapons, Stuff.weapon_inventory);
         Assert.Equal(7, Stuff.mg_player_array[0]);
-        Assert.Equal(7, Stuff.tech_inv[0]);
-        Assert.True(Stuff.code_restore_done);
-        Assert.True(Stuff.recheck_locations);
+        Assert.False(Stuff.code_restore_done);
+        Assert.False(Stuff.recheck_locations);
     }
 
     [Fact]
