@@ -34,7 +34,6 @@ public class restore_code_splitter : MonoBehaviour
             Stuff.helmet_inventory = array3;
             SplitCode();
         }
-        return;
     }
 
     /// <summary>
@@ -762,7 +761,6 @@ public class restore_code_splitter : MonoBehaviour
         } else if (Stuff.weapons_equipped[0] != "000" && Stuff.weapons_equipped[1] != "000") {
             Stuff.weapons_equipped[0] = weapon;
         }
-        return;
     }
 
     /// <summary>
@@ -777,7 +775,6 @@ public class restore_code_splitter : MonoBehaviour
         Stuff.armor_inventory[count] = armor;
         Stuff.armor_inventory[count + 1] = "blank";
         Stuff.armor_equipped = armor;
-        return;
     }
 
     /// <summary>
@@ -792,6 +789,5 @@ public class restore_code_splitter : MonoBehaviour
         Stuff.helmet_inventory[count] = helmet;
         Stuff.helmet_inventory[count + 1] = "blank";
         Stuff.helmet_equipped = helmet;
-        return;
     }
 }
