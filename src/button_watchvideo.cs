@@ -12,6 +12,6 @@ public class button_watchvideo : MonoBehaviour
         Stuff.video_revive = false;
         Stuff.video_mission_helper = false;
         Supersonic.Agent.showRewardedVideo();
-        (tapjoy_panel.transform).localPosition = new Vector3(500f, 2000f, -20f);
+        tapjoy_panel.transform.localPosition = new Vector3(500f, 2000f, -20f);
     }
 }

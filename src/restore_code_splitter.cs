@@ -24,14 +24,11 @@ public class restore_code_splitter : MonoBehaviour
             // The weapon inventory keeps two fixed entries ahead of the "blank" marker, so
             // restored weapons are appended from index 2. The 20 slots leave room for all fifteen
             // optional weapons (indices 2 to 16) plus the trailing "blank" at 17.
-            string[] array = new string[] { "3454370", "15143", "blank", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none" };
-            Stuff.weapon_inventory = array;
+            Stuff.weapon_inventory = new string[] { "3454370", "15143", "blank", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none" };
             // Armor and helmet inventories start with "blank" at index 0. Every Put*Inventory call
             // scans for that marker, so this reset has to happen before SplitCode runs.
-            string[] array2 = new string[] { "blank", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none" };
-            Stuff.armor_inventory = array2;
-            string[] array3 = new string[] { "blank", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none" };
-            Stuff.helmet_inventory = array3;
+            Stuff.armor_inventory = new string[] { "blank", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none" };
+            Stuff.helmet_inventory = new string[] { "blank", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none", "none" };
             SplitCode();
         }
     }
@@ -722,16 +719,16 @@ public class restore_code_splitter : MonoBehaviour
             current_mission_select = int.Parse(code_array[85]);
             Stuff.mg_player_array[12] = current_mission_select;
             Stuff.mg_player_array[16] = current_mission_select;
-            // The division is integer division, done before the cast, so the result truncates
-            // rather than rounds. Stage 20 gives 2 here, not 3, and RoundToInt has nothing left to
+            // The division is integer division, done before RoundToInt gets the value, so the
+            // result truncates rather than rounds. Stage 20 gives 2 here, not 3, and RoundToInt has nothing left to
             // round.
-            Stuff.current_missions_infinite[0] = Mathf.RoundToInt((float)(current_mission_select / 7));
-            Stuff.current_missions_infinite[1] = Mathf.RoundToInt((float)(current_mission_select / 7));
-            Stuff.current_missions_infinite[2] = Mathf.RoundToInt((float)(current_mission_select / 7));
-            Stuff.current_missions_infinite[3] = Mathf.RoundToInt((float)(current_mission_select / 7));
-            Stuff.current_missions_infinite[4] = Mathf.RoundToInt((float)(current_mission_select / 7));
-            Stuff.current_missions_infinite[5] = Mathf.RoundToInt((float)(current_mission_select / 7));
-            Stuff.current_missions_infinite[6] = Mathf.RoundToInt((float)(current_mission_select / 7));
+            Stuff.current_missions_infinite[0] = Mathf.RoundToInt(current_mission_select / 7);
+            Stuff.current_missions_infinite[1] = Mathf.RoundToInt(current_mission_select / 7);
+            Stuff.current_missions_infinite[2] = Mathf.RoundToInt(current_mission_select / 7);
+            Stuff.current_missions_infinite[3] = Mathf.RoundToInt(current_mission_select / 7);
+            Stuff.current_missions_infinite[4] = Mathf.RoundToInt(current_mission_select / 7);
+            Stuff.current_missions_infinite[5] = Mathf.RoundToInt(current_mission_select / 7);
+            Stuff.current_missions_infinite[6] = Mathf.RoundToInt(current_mission_select / 7);
         }
         // These flags are set on every code that OnClick accepts.
         Stuff.code_restore_done = true;
