@@ -720,8 +720,8 @@ public class restore_code_splitter : MonoBehaviour
             Stuff.mg_player_array[12] = current_mission_select;
             Stuff.mg_player_array[16] = current_mission_select;
             // The division is integer division, done before RoundToInt gets the value, so the
-            // result truncates rather than rounds. Stage 20 gives 2 here, not 3, and RoundToInt has nothing left to
-            // round.
+            // result truncates rather than rounds. Stage 20 gives 2 here, not 3, and RoundToInt
+            // has nothing left to round.
             Stuff.current_missions_infinite[0] = Mathf.RoundToInt(current_mission_select / 7);
             Stuff.current_missions_infinite[1] = Mathf.RoundToInt(current_mission_select / 7);
             Stuff.current_missions_infinite[2] = Mathf.RoundToInt(current_mission_select / 7);
